@@ -6,6 +6,16 @@ using System.Runtime.InteropServices;
 namespace TALSADEX
 {
     /// <summary>
+    /// Line spacing of ELREVAN_RichTextbox; Single is the default value.
+    /// </summary>
+    public enum LineSpacingRule
+    {
+        Single,
+        Normal,
+        Double
+    }
+
+    /// <summary>
     /// Custom RichTextBox
     /// </summary>
     public class ELREVAN_RichTextbox : RichTextBox

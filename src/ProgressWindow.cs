@@ -9,7 +9,7 @@ namespace TALSADEX
     /// Payload a task passes as ReportProgress user state: status text for the label and an
     /// optional delegate run on the UI thread.
     /// </summary>
-    internal class BackgroundInvocation
+    public class BackgroundInvocation
     {
         private Delegate m_FuncToRun;
         private object[] m_Params;
