@@ -65,7 +65,7 @@ namespace TALSADEX
                 enabled = value;
                 if (!value)
                 {
-                    this.ForeColor = Color.FromArgb(0x555555);
+                    this.ForeColor = Color.FromArgb(0x55, 0x55, 0x55);
                 }
                 else
                 {
