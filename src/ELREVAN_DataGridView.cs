@@ -427,6 +427,22 @@ namespace TALSADEX
             set { drawBorder = value; }
         }
 
+        /// <summary>
+        /// After the grid's own painting, DrawBorder outlines the client area, less one pixel on
+        /// the right and bottom, in the pane border colour.
+        /// </summary>
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+
+            if (drawBorder)
+            {
+                Pen borderPen = new Pen(Color.FromArgb(164, 192, 223), 1);
+                e.Graphics.DrawPath(borderPen, GetPath(roundedCorners, new Rectangle(0, 0, ClientRectangle.Width - 1, ClientRectangle.Height - 1)));
+                borderPen.Dispose();
+            }
+        }
+
         private System.Drawing.Drawing2D.GraphicsPath GetPath(bool roundedCorners, Rectangle rect)
         {
             System.Drawing.Drawing2D.GraphicsPath gp = new System.Drawing.Drawing2D.GraphicsPath();
