@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -96,6 +97,27 @@ namespace TALSADEX.Tests
             Assert.True(sawCancel);
             Application.DoEvents();
             window.Dispose();
+        }
+
+        [Fact]
+        public void InnerPaneFillsAndOutlinesARoundedRectangle()
+        {
+            InnerPane pane = new InnerPane();
+            pane.BackColor = Color.Transparent;
+            pane.FillColor = Color.Yellow;
+            pane.BorderColor = Color.Blue;
+            pane.RoundCorners = 10;
+            pane.Size = new Size(100, 50);
+            using (UI.Host(pane))
+            {
+                Bitmap shot = UI.Snapshot(pane);
+                Assert.Equal(Color.Yellow.ToArgb(), shot.GetPixel(50, 25).ToArgb());
+                Assert.True(shot.GetPixel(0, 25).B > 200 && shot.GetPixel(99, 25).B > 200 && shot.GetPixel(50, 49).B > 200);
+                // The corner outside the arc shows the parent: neither fill nor border.
+                Color corner = shot.GetPixel(1, 1);
+                Assert.NotEqual(Color.Yellow.ToArgb(), corner.ToArgb());
+                Assert.True(corner.B < corner.R, corner.ToString());
+            }
         }
 
         [Fact]

@@ -6,13 +6,19 @@ namespace TALSADEX.Tests
 {
     public class TabControlTests
     {
-        [Fact]
-        public void FlatTabsPaintEveryHeaderAndThePageOutline()
+        private static ELREVANFlatTabControl FlatTabs()
         {
             ELREVANFlatTabControl tabs = new ELREVANFlatTabControl();
             tabs.Size = new Size(300, 150);
             tabs.TabPages.Add("First");
             tabs.TabPages.Add("Second");
+            return tabs;
+        }
+
+        [Fact]
+        public void FlatTabsPaintEveryHeaderAndThePageOutline()
+        {
+            ELREVANFlatTabControl tabs = FlatTabs();
             tabs.InactiveTabTopColor = Color.Lime;
             tabs.InactiveTabBottomColor = Color.Lime;
             tabs.ActiveTabBottomColor = Color.Yellow;
@@ -35,10 +41,7 @@ namespace TALSADEX.Tests
         [Fact]
         public void FlatTabColoursIgnoreEmptyExceptTheActiveBorderWhichEmptyRemoves()
         {
-            ELREVANFlatTabControl tabs = new ELREVANFlatTabControl();
-            tabs.Size = new Size(300, 150);
-            tabs.TabPages.Add("First");
-            tabs.TabPages.Add("Second");
+            ELREVANFlatTabControl tabs = FlatTabs();
             tabs.InactiveTabBorderColor = Color.Navy;
             Color border = tabs.ActiveTabBorderColor;
 
