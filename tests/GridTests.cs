@@ -27,7 +27,8 @@ namespace TALSADEX.Tests
         {
             Bitmap shot = UI.Snapshot(grid);
             Rectangle header = grid.GetCellDisplayRectangle(0, -1, false);
-            return Enumerable.Range(header.Left, header.Width).Any(x => shot.GetPixel(x, header.Height / 2) == UI.Colour(image));
+            Color colour = UI.Colour(image);
+            return Enumerable.Range(header.Left, header.Width).Any(x => shot.GetPixel(x, header.Height / 2) == colour);
         }
 
         [Fact]
