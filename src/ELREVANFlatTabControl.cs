@@ -122,6 +122,8 @@ namespace TALSADEX
 
             textBrush.Dispose();
             stringFormat.Dispose();
+            g_path.Dispose();
+            g.Dispose();
 
             // The caller owns the returned bitmap and disposes it after drawing.
             return tabHeaderBmp;
@@ -186,13 +188,16 @@ namespace TALSADEX
                     // Fill page
                     SolidBrush lightBrush = new SolidBrush(activeBottomColor);
                     e.Graphics.FillPath(lightBrush, pagePath);
+                    lightBrush.Dispose();
 
                     // Draw border around page
                     if (activeBorderColor != Color.Empty)
                     {
                         Pen borderPen = new Pen(activeBorderColor);
                         e.Graphics.DrawPath(borderPen, pagePath);
+                        borderPen.Dispose();
                     }
+                    pagePath.Dispose();
                 }
 
                 // Draw all of the tabs
@@ -208,6 +213,7 @@ namespace TALSADEX
                         // The active tab uses activeBottomColor as its gradient end, the same
                         // colour that fills the page, so its lower edge blends into the page.
                         Bitmap img = PaintTabHeader(bounds.Size, this.TabPages[i].Text, boldFont, backgroundColor, activeTopColor, activeBottomColor, this.TabPages[i].ForeColor, activeBorderColor);
+                        boldFont.Dispose();
                         // Mirroring the finished bitmap also mirrors its rounded shape and
                         // right-hand margin to match the reversed tab order.
                         if (this.RightToLeft == RightToLeft.Yes)
@@ -269,6 +275,7 @@ namespace TALSADEX
         /// <param name="e">EventArguments</param>
         protected override void OnMouseHover(EventArgs e)
         {
+            base.OnMouseHover(e);
             this.Invalidate();
         }
 
@@ -278,6 +285,7 @@ namespace TALSADEX
         /// <param name="e">EventArguments</param>
         protected override void OnMouseEnter(EventArgs e)
         {
+            base.OnMouseEnter(e);
             this.Invalidate();
         }
 
@@ -287,6 +295,7 @@ namespace TALSADEX
         /// <param name="e">EventArguments</param>
         protected override void OnMouseLeave(EventArgs e)
         {
+            base.OnMouseLeave(e);
             this.Invalidate();
         }
 
@@ -296,6 +305,7 @@ namespace TALSADEX
         /// <param name="e">EventArguments</param>
         protected override void OnMouseMove(MouseEventArgs e)
         {
+            base.OnMouseMove(e);
             // Every mouse movement over the control invalidates and repaints all tabs.
             this.Invalidate();
         }
@@ -306,6 +316,7 @@ namespace TALSADEX
         /// <param name="e">EventArguments</param>
         protected override void OnMouseClick(MouseEventArgs e)
         {
+            base.OnMouseClick(e);
             this.Invalidate();
         }
 

@@ -70,11 +70,12 @@ namespace TALSADEX
 
         void ELREVANTabControl_RightToLeftChanged(object sender, EventArgs e)
         {
+            bool wasRTL = RTL;
             RTL = this.RightToLeft == RightToLeft.Yes;
-            if (RTL)
+            if (RTL != wasRTL)
             {
-                // Each time RightToLeft switches to Yes, the mirror is applied again to the
-                // current m_identifierWidth.
+                // Mirroring twice gives the width back, so the mirror is applied at each switch:
+                // to Yes it mirrors m_identifierWidth, back to No it restores it.
                 this.m_identifierWidth = (this.Location.X * 2) + this.ClientRectangle.Width - this.m_identifierWidth - 1;
             }
         }
@@ -387,9 +388,14 @@ namespace TALSADEX
                 backBrush.Dispose();
                 backBrushBlue.Dispose();
                 PatchInternalBackground(e);
-                this.ResumeLayout();
             }
             catch (Exception) { }
+            finally
+            {
+                // Resumed whatever happens above, so a failed draw does not leave the layout
+                // suspended.
+                this.ResumeLayout();
+            }
         }
 
         protected override void OnGotFocus(EventArgs e)
@@ -537,6 +543,7 @@ namespace TALSADEX
                             this.m_UnSelectedTabBackgroundColor = Color.FromArgb(151, 182, 205);
                             this.panelColor = Color.Transparent;
                             this.panelBackImage = Resources.transparent_highlight;
+                            this.foregroundColor = Color.Black;
                             this.foregroundBrush = Brushes.Black;
                             break;
                         }
@@ -546,6 +553,7 @@ namespace TALSADEX
                             this.m_UnSelectedTabBackgroundColor = Color.FromArgb(151, 182, 205);
                             this.panelColor = Color.White;
                             this.panelBackImage = Resources.inner_pane_center;
+                            this.foregroundColor = Color.White;
                             this.foregroundBrush = new SolidBrush(Color.White);
                             break;
                         }
@@ -555,6 +563,7 @@ namespace TALSADEX
                             this.m_UnSelectedTabBackgroundColor = Color.FromArgb(151, 182, 205);
                             this.panelColor = Color.White;
                             this.panelBackImage = Resources.inner_pane_center;
+                            this.foregroundColor = Color.White;
                             this.foregroundBrush = new SolidBrush(Color.White);
                             break;
                         }

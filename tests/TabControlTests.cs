@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Xunit;
@@ -35,6 +36,21 @@ namespace TALSADEX.Tests
                 Assert.True(bottom.R > 240 && bottom.G > 240 && bottom.B < 60, bottom.ToString());
                 Assert.Equal(Color.Yellow.ToArgb(), shot.GetPixel(150, 100).ToArgb());
                 Assert.Equal(Color.Red.ToArgb(), shot.GetPixel(tabs.Width - 1, 100).ToArgb());
+
+                // The mouse overrides repaint and still raise the events a caller subscribes to.
+                int raised = 0;
+                tabs.MouseClick += delegate { raised++; };
+                tabs.MouseMove += delegate { raised++; };
+                tabs.MouseEnter += delegate { raised++; };
+                tabs.MouseLeave += delegate { raised++; };
+                tabs.MouseHover += delegate { raised++; };
+                MouseEventArgs point = new MouseEventArgs(MouseButtons.Left, 1, 20, 10, 0);
+                UI.Raise(tabs, "OnMouseClick", point);
+                UI.Raise(tabs, "OnMouseMove", point);
+                UI.Raise(tabs, "OnMouseEnter", EventArgs.Empty);
+                UI.Raise(tabs, "OnMouseLeave", EventArgs.Empty);
+                UI.Raise(tabs, "OnMouseHover", EventArgs.Empty);
+                Assert.Equal(5, raised);
             }
         }
 
@@ -80,8 +96,19 @@ namespace TALSADEX.Tests
             tabs.TopLeftInternalBackground = topLeft;
             tabs.TopRightInternalBackground = topRight;
             tabs.LeftInternalBackground = left;
-            using (UI.Host(top, right, topLeft, topRight, left, tabs))
+            ELREVANTabControl bare = new ELREVANTabControl();
+            bare.Location = new Point(10, 200);
+            bare.TabPages.Add("Only");
+            int layouts = 0;
+            bare.Layout += delegate { layouts++; };
+            using (UI.Host(top, right, topLeft, topRight, left, tabs, bare))
             {
+                // Drawing a tab without the helper panels fails, but leaves the layout running.
+                bare.Refresh();
+                layouts = 0;
+                bare.PerformLayout();
+                Assert.Equal(1, layouts);
+
                 Rectangle first = tabs.GetTabRect(0);
                 Rectangle last = tabs.GetTabRect(1);
 
@@ -106,7 +133,7 @@ namespace TALSADEX.Tests
             tabs.TabTextColor = Color.Red;
             Assert.Equal(Color.FromArgb(86, 126, 185), tabs.SelectedTabBackgroundColor);
             Assert.Equal(Color.FromArgb(151, 182, 205), tabs.UnSelectedTabBackgroundColor);
-            Assert.Equal(Color.Black, tabs.TabTextColor);
+            Assert.Equal(Color.White, tabs.TabTextColor);
 
             tabs.TabSchema = ELREVANTabControl.Schema.Family;
             Assert.Equal(Color.FromArgb(250, 249, 249), tabs.SelectedTabBackgroundColor);
