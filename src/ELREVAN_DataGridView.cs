@@ -39,6 +39,8 @@ namespace TALSADEX
             // Must be set before init(), which picks the starting styles from this flag.
             useNoFocus = true;
             InitializeComponent();
+
+            this.RightToLeftChanged += new EventHandler(ELREVAN_DataGridView_RightToLeftChanged);
             init();
         }
         public ELREVAN_DataGridView(IContainer container)
@@ -149,7 +151,9 @@ namespace TALSADEX
         {
             defaultRowNoFocusCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
             defaultRowNoFocusCellStyle.BackColor = SystemColors.Window;
-            defaultRowNoFocusCellStyle.Font = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(177)));
+            // The focus style keeps the font that init() made, so it is reused rather than a new
+            // Font made at each change.
+            defaultRowNoFocusCellStyle.Font = defaultRowFocusCellStyle.Font;
             defaultRowNoFocusCellStyle.ForeColor = foreColor;
             defaultRowNoFocusCellStyle.WrapMode = DataGridViewTriState.False;
             defaultRowNoFocusCellStyle.SelectionBackColor = Color.FromArgb(242, 235, 221);
@@ -364,6 +368,7 @@ namespace TALSADEX
             {
                 alternatingBackColor = value;
                 alternatingRowFocusCellStyle.BackColor = value;
+                alternatingRowNoFocusCellStyle.BackColor = value;
                 if (!useNoFocus)
                 {
                     AlternatingRowsDefaultCellStyle = alternatingRowFocusCellStyle;
@@ -380,6 +385,8 @@ namespace TALSADEX
                 foreColor = value;
                 alternatingRowFocusCellStyle.ForeColor = value;
                 defaultRowFocusCellStyle.ForeColor = value;
+                alternatingRowNoFocusCellStyle.ForeColor = value;
+                defaultRowNoFocusCellStyle.ForeColor = value;
                 if (!useNoFocus)
                 {
                     AlternatingRowsDefaultCellStyle = alternatingRowFocusCellStyle;
@@ -400,13 +407,21 @@ namespace TALSADEX
         }
 
         /// <summary>
-        /// Only read by init() and the focus handlers, so a change takes effect at the next focus
-        /// change.
+        /// Turning it off puts the focus styles in use at once; turning it on takes effect at the
+        /// next focus change.
         /// </summary>
         public bool ChangeColorOnLoseFocus
         {
             get { return useNoFocus; }
-            set { useNoFocus = value; }
+            set
+            {
+                useNoFocus = value;
+                if (!useNoFocus)
+                {
+                    base.DefaultCellStyle = defaultRowFocusCellStyle;
+                    AlternatingRowsDefaultCellStyle = alternatingRowFocusCellStyle;
+                }
+            }
         }
 
         public DockStyle DockOverride

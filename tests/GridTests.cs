@@ -50,6 +50,13 @@ namespace TALSADEX.Tests
 
                 grid.Sort(grid.Columns[0], ListSortDirection.Descending);
                 Assert.True(HeaderShows(grid, "table_arrow_down"));
+
+                // Right to left, set after construction, moves the arrow to the cell's right half.
+                grid.RightToLeft = RightToLeft.Yes;
+                Bitmap shot = UI.Snapshot(grid);
+                Rectangle first = grid.GetCellDisplayRectangle(0, -1, false);
+                int arrow = Enumerable.Range(first.Left, first.Width).First(x => shot.GetPixel(x, first.Height / 2) == UI.Colour("table_arrow_down"));
+                Assert.True(arrow > first.Left + first.Width / 2, arrow.ToString());
             }
         }
 
@@ -73,12 +80,13 @@ namespace TALSADEX.Tests
                 fixedGrid.Focus();
                 Application.DoEvents();
                 Assert.Equal(Color.FromArgb(242, 235, 221), plain.DefaultCellStyle.SelectionBackColor);
-                Assert.Equal(Color.FromArgb(242, 235, 221), ((DataGridView)fixedGrid).DefaultCellStyle.SelectionBackColor);
+                Assert.Equal(Color.FromArgb(31, 112, 176), ((DataGridView)fixedGrid).DefaultCellStyle.SelectionBackColor);
+                Assert.Equal(Color.FromArgb(31, 112, 176), fixedGrid.AlternatingRowsDefaultCellStyle.SelectionBackColor);
             }
         }
 
         [Fact]
-        public void ColourPropertiesReachTheStylesInUseWhileFocused()
+        public void ColourPropertiesReachTheStylesInUseWithAndWithoutFocus()
         {
             ELREVAN_DataGridView grid = Grid();
             grid.SelectedRowColor = Color.Red;
@@ -87,6 +95,10 @@ namespace TALSADEX.Tests
             grid.CellForeColor = Color.Blue;
             using (UI.Host(grid))
             {
+                Assert.Equal(Color.Green, grid.AlternatingRowsDefaultCellStyle.BackColor);
+                Assert.Equal(Color.Blue, grid.AlternatingRowsDefaultCellStyle.ForeColor);
+                Assert.Equal(Color.Blue, ((DataGridView)grid).DefaultCellStyle.ForeColor);
+
                 grid.Focus();
                 Application.DoEvents();
                 DataGridViewCellStyle rows = ((DataGridView)grid).DefaultCellStyle;
