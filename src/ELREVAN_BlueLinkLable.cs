@@ -16,6 +16,8 @@ namespace TALSADEX
         {
             InitializeComponent();
             this.BackColor = System.Drawing.Color.FromArgb(250, 249, 249);
+            VisitedLinkColor = System.Drawing.Color.FromArgb(31, 112, 176);
+            ActiveLinkColor = System.Drawing.Color.FromArgb(31, 112, 176);
         }
 
         public ELREVAN_BlueLinkLable(IContainer container)

@@ -202,6 +202,7 @@ namespace TALSADEX {
                 var x = width - img.Width - 2;
                 var pnt = new Point(x, 2);
                 e.Graphics.DrawImage(img, pnt);
+                img.Dispose();
             }
         }
 

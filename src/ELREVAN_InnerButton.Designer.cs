@@ -264,10 +264,7 @@ namespace TALSADEX
             set
             {
                 wide = value;
-                if (wide)
-                {
-                    this.BackgroundImage = Resources.W_thin_normal;
-                }
+                ELREVAN_InnerButton_EnabledChanged(null, null);
             }
         }
 
