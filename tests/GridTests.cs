@@ -23,12 +23,20 @@ namespace TALSADEX.Tests
             return grid;
         }
 
-        private static bool HeaderShows(ELREVAN_DataGridView grid, string image)
+        /// <summary>
+        /// The first x in the first header cell where the image shows, or -1.
+        /// </summary>
+        private static int HeaderShowsAt(ELREVAN_DataGridView grid, string image)
         {
             Bitmap shot = UI.Snapshot(grid);
             Rectangle header = grid.GetCellDisplayRectangle(0, -1, false);
             Color colour = UI.Colour(image);
-            return Enumerable.Range(header.Left, header.Width).Any(x => shot.GetPixel(x, header.Height / 2) == colour);
+            return Enumerable.Range(header.Left, header.Width).Where(x => shot.GetPixel(x, header.Height / 2) == colour).DefaultIfEmpty(-1).First();
+        }
+
+        private static bool HeaderShows(ELREVAN_DataGridView grid, string image)
+        {
+            return HeaderShowsAt(grid, image) >= 0;
         }
 
         [Fact]
@@ -53,9 +61,8 @@ namespace TALSADEX.Tests
 
                 // Right to left, set after construction, moves the arrow to the cell's right half.
                 grid.RightToLeft = RightToLeft.Yes;
-                Bitmap shot = UI.Snapshot(grid);
                 Rectangle first = grid.GetCellDisplayRectangle(0, -1, false);
-                int arrow = Enumerable.Range(first.Left, first.Width).First(x => shot.GetPixel(x, first.Height / 2) == UI.Colour("table_arrow_down"));
+                int arrow = HeaderShowsAt(grid, "table_arrow_down");
                 Assert.True(arrow > first.Left + first.Width / 2, arrow.ToString());
             }
         }
