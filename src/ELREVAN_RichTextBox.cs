@@ -109,7 +109,7 @@ namespace TALSADEX
 
         bool autoSize;
 
-        double lineSpacingRule;
+        double lineSpacingFactor;
 
         LineSpacingRule lineSpacing;
         public LineSpacingRule LineSpacing {
@@ -119,19 +119,19 @@ namespace TALSADEX
                 lineSpacing = value;
                 switch (value)
                 {
-                    // lineSpacingRule keeps the same factor as a number for the height formula.
+                    // lineSpacingFactor keeps the spacing as a number for the height formula.
                     // Any other value is still stored but changes neither the factor nor the
                     // control.
                     case LineSpacingRule.Single:
-                        lineSpacingRule = 1;
+                        lineSpacingFactor = 1;
                         SetLineSpacingRule(0);
                         break;
                     case LineSpacingRule.Normal:
-                        lineSpacingRule = 1.5;
+                        lineSpacingFactor = 1.5;
                         SetLineSpacingRule(1);
                         break;
                     case LineSpacingRule.Double:
-                        lineSpacingRule = 2;
+                        lineSpacingFactor = 2;
                         SetLineSpacingRule(2);
                         break;
                     default:
@@ -244,7 +244,7 @@ namespace TALSADEX
                 LineSpacing = lineSpacing;
 
                 //Adjust HEIGHT
-                this.Height = Convert.ToInt32(((this.GetLineFromCharIndex(this.Text.Length) + 1) * this.Font.Height + 1 + this.Margin.Vertical) * lineSpacingRule) + 2;
+                this.Height = Convert.ToInt32(((this.GetLineFromCharIndex(this.Text.Length) + 1) * this.Font.Height + 1 + this.Margin.Vertical) * lineSpacingFactor) + 2;
 
                 //VSIBLE FIRST LINE
                 this.SelectionStart = 0;

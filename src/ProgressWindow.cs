@@ -67,10 +67,10 @@ namespace TALSADEX
             get { return _exceptionCaught; }
         }
 
-        private void InitializeBackgoundWorker()
+        private void InitializeBackgroundWorker()
         {
             backgroundWorker1.DoWork +=
-                new DoWorkEventHandler((backgroundWorker1_DoWork));
+                new DoWorkEventHandler(backgroundWorker1_DoWork);
             backgroundWorker1.RunWorkerCompleted +=
                 new RunWorkerCompletedEventHandler(
             backgroundWorker1_RunWorkerCompleted);
@@ -130,7 +130,7 @@ namespace TALSADEX
             {
                 BackgroundInvocation invoke = (BackgroundInvocation)e.UserState;
                 // An empty status string keeps the previous label text.
-                if (invoke.UserState.ToString().CompareTo("") != 0)
+                if (invoke.UserState.CompareTo("") != 0)
                 {
                     lblOptional.Text = invoke.UserState;
                 }
@@ -164,7 +164,7 @@ namespace TALSADEX
             InitUI();
             this.Text = formTitle;
 
-            int oldHeight;
+            int extraHeight;
 
             // Without Cancel the form shrinks by the button height, 23 in the designer, so no
             // empty strip remains.
@@ -189,21 +189,21 @@ namespace TALSADEX
 
             // Growth needed by the wrapped header: at 15 pixels, one line, nothing moves; a
             // 45-pixel label pushes the pane, bar, button and form down by 30.
-            oldHeight = Math.Max(0,lblHeaderDesc.Size.Height-15);
+            extraHeight = Math.Max(0,lblHeaderDesc.Size.Height-15);
 
-            this.innerPane1.Size = new Size(this.innerPane1.Size.Width, this.innerPane1.Size.Height + oldHeight);
+            this.innerPane1.Size = new Size(this.innerPane1.Size.Width, this.innerPane1.Size.Height + extraHeight);
 
             prCompleted.Location = new System.Drawing.Point(this.prCompleted.Location.X,
-                this.prCompleted.Location.Y + oldHeight);
+                this.prCompleted.Location.Y + extraHeight);
 
             this.btnCancel.Location = new System.Drawing.Point(this.btnCancel.Location.X,
-                this.btnCancel.Location.Y + oldHeight);
+                this.btnCancel.Location.Y + extraHeight);
 
-            this.Size = new System.Drawing.Size(this.Size.Width, this.Size.Height + oldHeight);
+            this.Size = new System.Drawing.Size(this.Size.Width, this.Size.Height + extraHeight);
 
             exeFunc = funcToRun;
             passToFunc = inpParams;
-            InitializeBackgoundWorker();
+            InitializeBackgroundWorker();
             return;
         }
 
