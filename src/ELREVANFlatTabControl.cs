@@ -3,10 +3,8 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
-using System.Drawing.Printing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using System.IO.Ports;
 
 #endregion
 

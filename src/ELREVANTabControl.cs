@@ -190,8 +190,6 @@ namespace TALSADEX
                 y = this.Location.Y;
                 if (this.m_identifierWidth > 0 && this.m_identifierImage != null)
                 {
-                    x = this.Location.X;
-                    y = this.Location.Y;
                     // When a later tab is selected, the top strip runs from the control's left
                     // edge up to that tab. Its width is clipped to the identifier area.
                     if (this.SelectedIndex > 0)
@@ -231,12 +229,11 @@ namespace TALSADEX
                 {
                     if (this.m_identifierWidth > 0 && this.m_identifierImage != null)
                     {
-                        int xx = x;
                         // The left end of the strip is limited to the identifier area. The width
                         // is whatever remains between that point and the tab's start plus
                         // borderOffset.
-                        x +=RTL ? this.Width - e.Bounds.X : Math.Min(e.Bounds.X + borderOffset, this.m_identifierWidth - xx + 2);
-                        width =RTL ? this.m_identifierWidth - x : e.Bounds.X + borderOffset - Math.Min(e.Bounds.X + borderOffset, this.m_identifierWidth - xx + 2);
+                        x +=RTL ? this.Width - e.Bounds.X : Math.Min(e.Bounds.X + borderOffset, this.m_identifierWidth - this.Location.X + 2);
+                        width =RTL ? this.m_identifierWidth - x : e.Bounds.X + borderOffset - Math.Min(e.Bounds.X + borderOffset, this.m_identifierWidth - this.Location.X + 2);
                     }
                     else
                     {
@@ -300,8 +297,6 @@ namespace TALSADEX
             try
             {
                 this.SuspendLayout();
-                TabControl.TabPageCollection tabpages = this.TabPages;
-
                 Font tabFont;
                 Brush backBrush;
                 if (e.Index == this.SelectedIndex)
@@ -315,9 +310,7 @@ namespace TALSADEX
                     backBrush = new SolidBrush(m_UnSelectedTabBackgroundColor);
                 }
                 Brush backBrushBlue = new SolidBrush(m_SelectedTabBackgroundColor);
-                string tabName = tabpages[e.Index].Text;
-                StringFormat stringFlags = new StringFormat();
-                stringFlags.Alignment = StringAlignment.Center;
+                string tabName = this.TabPages[e.Index].Text;
                 // Only the SCS schema keeps a single-line border on the selected page.
                 this.SelectedTab.BorderStyle = (schema == Schema.SCS ? BorderStyle.FixedSingle : BorderStyle.None);
                 int borderOffset = 4;
@@ -377,12 +370,11 @@ namespace TALSADEX
                 Rectangle backText = backRectangle;
                 // This mirrors the background x back again. When Width equals the client width,
                 // the text lands at e.Bounds.X.
-                int xx = RTL ? this.Width - backText.X - backText.Width : backText.X;                
+                int textX = RTL ? this.Width - backText.X - backText.Width : backText.X;
                 
-                backText = new Rectangle(xx, backText.Y, backText.Width, e.Bounds.Height);
+                backText = new Rectangle(textX, backText.Y, backText.Width, e.Bounds.Height);
                 TextRenderer.DrawText(e.Graphics, tabName, tabFont, backText, foregroundColor);
 
-                stringFlags.Dispose();
                 // Only the font created above is disposed here. e.Font belongs to the caller.
                 if (e.Index == this.SelectedIndex) tabFont.Dispose();
                 backBrush.Dispose();

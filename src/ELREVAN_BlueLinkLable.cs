@@ -59,8 +59,7 @@ namespace TALSADEX
             // VisitedLinkColor matches LinkColor so the text stays light on the blue background
             // while the pointer is over it.
             VisitedLinkColor = System.Drawing.Color.FromArgb(250, 249, 249);
-            System.Windows.Forms.LinkArea linkArea = LinkArea;
-            LinkArea = linkArea;
+            LinkArea = LinkArea;
         }
 
         ///<remarks>

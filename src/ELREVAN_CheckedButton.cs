@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using System.Resources;
 using TALSADEX.Properties;
 
 namespace TALSADEX {
@@ -194,14 +193,10 @@ namespace TALSADEX {
                 this.Text = this.Text + "  ";
             }
             if (Checked) {
-                var size = e.Graphics.MeasureString(this.Text, this.Font).Width;
-                var width = this.Width;
                 var img = Resources.check;
                 // Right-aligns the check mark 2 pixels from the edge; a 100-pixel-wide button with
                 // a 16-pixel image draws at x = 82, y = 2.
-                var x = width - img.Width - 2;
-                var pnt = new Point(x, 2);
-                e.Graphics.DrawImage(img, pnt);
+                e.Graphics.DrawImage(img, new Point(this.Width - img.Width - 2, 2));
                 img.Dispose();
             }
         }
@@ -213,7 +208,6 @@ namespace TALSADEX {
         /// </summary>
         private void InitializeComponent() {
             this.components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ELREVAN_OuterButton));
             this.SuspendLayout();
             // 
             // ELREVAN_CheckedButton

@@ -278,14 +278,12 @@ namespace TALSADEX
                 DataGridViewColumn sortedCol = this.SortedColumn;
                 if (sortedCol != null && sortedCol.Index == e.ColumnIndex)
                 {
-                    Graphics g = e.Graphics;
-
                     int stringSize = 0;
                     if (e.Value != null)
                     {
                         // Measured with GDI+ while the text is drawn with TextRenderer (GDI), so
                         // the arrow offset is approximate.
-                        stringSize = (int)g.MeasureString(e.Value.ToString(), e.CellStyle.Font).Width;
+                        stringSize = (int)e.Graphics.MeasureString(e.Value.ToString(), e.CellStyle.Font).Width;
                     }
 
                     // Places the arrow 15px past the text from the cell's leading edge. With

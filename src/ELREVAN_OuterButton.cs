@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using TALSADEX; 
 
 namespace TALSADEX
 {
@@ -110,7 +109,7 @@ namespace TALSADEX
             {
                 try
                 {
-                    if (this.Parent as Form != null && (this.Parent as Form).AcceptButton as ELREVAN_OuterButton == this)
+                    if (this.Parent as Form != null && (this.Parent as Form).AcceptButton == this)
                         isAccept = true;
                 }
                 catch { }
@@ -170,7 +169,7 @@ namespace TALSADEX
             set
             {
                 base.Enabled = true;
-                bool isChanged = ((enabled) != (value));
+                bool isChanged = enabled != value;
                 enabled = value;
                 if (isChanged)
                 {
